@@ -445,7 +445,7 @@ namespace VPNKS
                     this.Close();
                     ParentForm.Close();
                     Application.Exit();
-                    Process.Start(AppDomain.CurrentDomain.BaseDirectory + "\\VPNKS.exe");
+                    Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VPNKS.exe"));
                 }
             }
         }

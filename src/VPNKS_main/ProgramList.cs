@@ -35,7 +35,7 @@ namespace VPNKS
 
         {
 
-            string[] split = path.Split('\\');
+            string[] split = path.Split(System.IO.Path.DirectorySeparatorChar);
 
             return split[split.Length - 1];
 

@@ -1,0 +1,95 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace VPNKS
+{
+    public partial class Form1 : Form
+    {
+        Regedit regEdit;
+        Protection protection;
+        ProcessMonitor processMonitor;
+        Update update;
+        bool startMinimized;
+
+        public Form1(string[] args)
+        {
+            InitializeComponent();
+            FirstInstance = true;
+            regEdit = new Regedit();
+            protection = new Protection();
+            processMonitor = new ProcessMonitor(protection);
+            update = new Update(regEdit, this);
+            SoundAlert.SetVolume(regEdit.SoundLevel);
+            notifyIcon1.Icon = Icon;
+            startMinimized = regEdit.ManualStart || Array.IndexOf(args, TaskManager.MinimizedArgument) >= 0;
+        }
+
+        public bool HotKeysWarning { get; set; } // true while Config waits for new hotkeys
+
+        public bool IsConfigEdited { get; set; } // Config closes VPNKS to restart it
+
+        public bool FirstInstance { get; set; } // false when Update closes VPNKS to install
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            update.DownloadUpdate();
+            if (regEdit.BrowserControl)
+                WebBrowserControl.Start();
+        }
+
+        private void Form1_Shown(object sender, EventArgs e)
+        {
+            if (startMinimized)
+                WindowState = FormWindowState.Minimized;
+        }
+
+        private void Form1_Resize(object sender, EventArgs e)
+        {
+            if (WindowState == FormWindowState.Minimized) // minimize into the tray
+            {
+                notifyIcon1.Visible = true;
+                Hide();
+            }
+        }
+
+        private void notifyIcon1_MouseClick(object sender, MouseEventArgs e)
+        {
+            Show();
+            WindowState = FormWindowState.Normal;
+            notifyIcon1.Visible = false;
+        }
+
+        private void configToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (Config config = new Config(protection, regEdit, processMonitor, this))
+            {
+                config.ShowDialog(this);
+            }
+        }
+
+        private void readMeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Process.Start("https://docs.example/readme");
+        }
+
+        private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            update.ManualCheckUpdate();
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (FirstInstance && !IsConfigEdited && MyMessageBox.Show("Exit", "Exit VPNKS?", "Your programs will no longer be protected when your VPN goes down.", "Exit", "Cancel", true) != DialogResult.Yes)
+                e.Cancel = true;
+        }
+
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            notifyIcon1.Visible = false;
+            processMonitor.StopProcessMonitor();
+            if (WebBrowserControl.IsRunning)
+                WebBrowserControl.Stop();
+        }
+    }
+}
