@@ -38,6 +38,22 @@ namespace VPNKS
                 WebBrowserControl.Start();
         }
 
+        public new FormWindowState WindowState // minimized is hidden into the tray
+        {
+            get { return Visible ? base.WindowState : FormWindowState.Minimized; }
+            set
+            {
+                notifyIcon1.Visible = value == FormWindowState.Minimized;
+                if (notifyIcon1.Visible)
+                    Hide();
+                else
+                {
+                    Show();
+                    base.WindowState = value;
+                }
+            }
+        }
+
         private void Form1_Shown(object sender, EventArgs e)
         {
             if (startMinimized)
@@ -46,18 +62,13 @@ namespace VPNKS
 
         private void Form1_Resize(object sender, EventArgs e)
         {
-            if (WindowState == FormWindowState.Minimized) // minimize into the tray
-            {
-                notifyIcon1.Visible = true;
-                Hide();
-            }
+            if (base.WindowState == FormWindowState.Minimized)
+                WindowState = FormWindowState.Minimized;
         }
 
         private void notifyIcon1_MouseClick(object sender, MouseEventArgs e)
         {
-            Show();
             WindowState = FormWindowState.Normal;
-            notifyIcon1.Visible = false;
         }
 
         private void configToolStripMenuItem_Click(object sender, EventArgs e)

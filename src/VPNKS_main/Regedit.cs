@@ -59,7 +59,7 @@ namespace VPNKS
         public int HotKey
         {
             get { return Convert.ToInt32(Read("HotKey", 0)); }
-            set { Write("HotKey", value); }
+            set { Write("HotKey", value & (int)Keys.KeyCode); } // Mono's KeyValue holds the modifiers too
         }
 
         public string MacAddress
@@ -80,6 +80,7 @@ namespace VPNKS
         public static string GetCharsFromKeys(Keys keys)
         {
             // letters and digits are their own character codes, other keys keep their names (F1, Home...)
+            keys &= Keys.KeyCode;
             if ((keys >= Keys.A && keys <= Keys.Z) || (keys >= Keys.D0 && keys <= Keys.D9))
                 return ((char)keys).ToString();
             return keys.ToString();

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Microsoft.Win32;
 
 namespace VPNKS
@@ -12,7 +11,7 @@ namespace VPNKS
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RunKey))
             {
-                key.SetValue("VPNKS", "\"" + Application.ExecutablePath + "\" " + MinimizedArgument);
+                key.SetValue("VPNKS", "\"" + System.Reflection.Assembly.GetExecutingAssembly().Location + "\" " + MinimizedArgument);
             }
         }
 

@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace VPNKS.Tests
+{
+    // one VPNKS session a test, from fresh settings and an empty list
+    public abstract class Session : IDisposable
+    {
+        protected readonly Regedit settings;
+        protected Form1 form;
+
+        protected Session()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\VPNKS", false);
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VPNKS", "programs.json"));
+            settings = new Regedit();
+        }
+
+        protected Form1 Start(params string[] args)
+        {
+            form = new Form1(args);
+            form.Show();
+            Ui.Wait(() => false, 1);
+            return form;
+        }
+
+        public void Dispose()
+        {
+            Ui.Reset();
+            if (form != null)
+            {
+                form.FirstInstance = false;
+                form.Close();
+            }
+        }
+
+        protected void WithConfig(Action<Config> use) // opens Config from the main window's menu
+        {
+            if (form == null)
+                Start();
+            Ui.WhenShown<Config>(config =>
+            {
+                use(config);
+                Ui.Answer(null); // "VPNKS will now restart" after a change
+                config.Close();
+            });
+            form.MainMenuStrip.Items["configToolStripMenuItem"].PerformClick();
+            Ui.Reset();
+        }
+    }
+
+    public class StartTests : Session
+    {
+        [Fact]
+        public void StartsMinimizedIntoTrayWithWebControl()
+        {
+            settings.ManualStart = true;
+            settings.BrowserControl = true;
+            Start();
+            Assert.False(form.Visible);
+            Assert.Equal(FormWindowState.Minimized, form.WindowState);
+            Assert.Equal("0", Ui.WebControl());
+        }
+
+        [Fact]
+        public void AutostartEntryStartsMinimized()
+        {
+            Start(TaskManager.MinimizedArgument);
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void SecondInstanceSaysAlreadyRunning()
+        {
+            using (new Mutex(true, "VPNKS_Instance"))
+            {
+                Func<string> title = Ui.Answer("Ok");
+                typeof(Form1).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+                Assert.Equal("Already running!", title());
+            }
+        }
+
+        [Fact]
+        public void UserCloseAsksFirst()
+        {
+            Start();
+            Ui.Answer("Cancel");
+            form.Close();
+            Assert.True(form.Visible);
+            Ui.Answer("Exit");
+            form.Close();
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
