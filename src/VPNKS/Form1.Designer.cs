@@ -26,6 +26,7 @@ namespace VPNKS
             this.labelVPN = new System.Windows.Forms.Label();
             this.labelVPNStatus = new System.Windows.Forms.Label();
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
+            this.vpnTimer = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -90,6 +91,11 @@ namespace VPNKS
             this.notifyIcon1.Text = "VPNKS";
             this.notifyIcon1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon1_MouseClick);
             // 
+            // vpnTimer
+            // 
+            this.vpnTimer.Interval = 500;
+            this.vpnTimer.Tick += new System.EventHandler(this.vpnTimer_Tick);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -127,5 +133,6 @@ namespace VPNKS
         private System.Windows.Forms.Label labelVPN;
         private System.Windows.Forms.Label labelVPNStatus;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
+        private System.Windows.Forms.Timer vpnTimer;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace VPNKS
@@ -11,6 +12,12 @@ namespace VPNKS
         ProcessMonitor processMonitor;
         Update update;
         bool startMinimized;
+        bool? vpnUp; // the chosen adapter's state at the last look
+
+        const int WM_HOTKEY = 0x0312;
+
+        [DllImport("user32.dll")]
+        static extern bool RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
 
         public Form1(string[] args)
         {
@@ -36,6 +43,41 @@ namespace VPNKS
             update.DownloadUpdate();
             if (regEdit.BrowserControl)
                 WebBrowserControl.Start();
+            try { RegisterHotKey(Handle, 1, regEdit.HotKeyModifier, regEdit.HotKey); } catch { } // Mono has no user32
+            vpnTimer_Tick(null, null);
+            vpnTimer.Start();
+        }
+
+        private void vpnTimer_Tick(object sender, EventArgs e) // watches the TAP adapter chosen in Config
+        {
+            bool up = EthernetAdapter.Status(regEdit.NetAdapterId);
+            if (up == vpnUp)
+                return;
+            vpnUp = up;
+            WebBrowserControl.VPNStatus = up ? 1 : 0;
+            labelVPNStatus.Text = up ? "Connected" : "Disconnected";
+            if (up)
+            {
+                processMonitor.StopProcessMonitor();
+                protection.KillSwitchOff();
+            }
+            else
+                KillSwitch();
+        }
+
+        private void KillSwitch()
+        {
+            SoundAlert.Play();
+            protection.KillSwitchOn();
+            if (regEdit.ProcessProtect)
+                processMonitor.StartProcessMonitor();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_HOTKEY && !HotKeysWarning) // the Panic Switch
+                KillSwitch();
+            base.WndProc(ref m);
         }
 
         public new FormWindowState WindowState // minimized is hidden into the tray
@@ -99,6 +141,7 @@ namespace VPNKS
         {
             notifyIcon1.Visible = false;
             processMonitor.StopProcessMonitor();
+            protection.RemoveBlocks();
             if (WebBrowserControl.IsRunning)
                 WebBrowserControl.Stop();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
@@ -16,6 +17,8 @@ namespace VPNKS
     public class Protection
     {
         private readonly string jsonFile;
+        private readonly List<ProgramData> terminated = new List<ProgramData>(); // to restart when the VPN is back
+        private readonly List<string> blocked = new List<string>(); // firewall rules added
 
         public Protection()
         {
@@ -40,6 +43,42 @@ namespace VPNKS
             ProgramData = programs;
             Directory.CreateDirectory(Path.GetDirectoryName(jsonFile));
             File.WriteAllText(jsonFile, new JavaScriptSerializer().Serialize(programs));
+        }
+
+        public void KillSwitchOn() // each program by its Kill Switch: 0 ends it, 1 blocks it, 2 does both
+        {
+            foreach (ProgramData program in ProgramData)
+            {
+                if (program.KillSwitch != 1 && ProcessMonitor.Terminate(program) && program.Autostart == "True" && !terminated.Contains(program))
+                    terminated.Add(program);
+                string rule = "VPNKS " + program.ExePath;
+                if (program.KillSwitch != 0 && !blocked.Contains(rule))
+                {
+                    Firewall("add rule name=\"" + rule + "\" dir=out action=block program=\"" + program.ExePath + "\"");
+                    blocked.Add(rule);
+                }
+            }
+        }
+
+        public void KillSwitchOff() // the VPN is back
+        {
+            RemoveBlocks();
+            foreach (ProgramData program in terminated)
+                Process.Start(program.ExePath);
+            terminated.Clear();
+        }
+
+        public void RemoveBlocks()
+        {
+            foreach (string rule in blocked)
+                Firewall("delete rule name=\"" + rule + "\"");
+            blocked.Clear();
+        }
+
+        private static void Firewall(string command)
+        {
+            ProcessStartInfo netsh = new ProcessStartInfo("netsh", "advfirewall firewall " + command) { UseShellExecute = false, CreateNoWindow = true };
+            Process.Start(netsh).WaitForExit();
         }
     }
 }

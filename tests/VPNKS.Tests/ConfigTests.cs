@@ -10,12 +10,12 @@ namespace VPNKS.Tests
 {
     public class ConfigTests : Session
     {
-        public static string Program(string name) // a program to protect: runs until it is ended
+        public static string Program(string name) // a program to protect: a native one, running until it is ended
         {
             string path = Path.Combine(Path.GetTempPath(), "vpnks-tests", name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "#!/bin/sh\nwhile :; do sleep 1; done\n");
-            Process.Start("chmod", "+x " + path).WaitForExit();
+            File.WriteAllText(path + ".c", "#include <unistd.h>\nint main() { for (;;) pause(); }\n");
+            Process.Start("cc", "-o " + path + " " + path + ".c").WaitForExit();
             return path;
         }
 
@@ -35,7 +35,7 @@ namespace VPNKS.Tests
             Ui.Find<Button>(config, "button1").PerformClick();
         }
 
-        public static void SetKillSwitch(Config config, int row, int index)
+        static void SetKillSwitch(Config config, int row, int index)
         {
             DataGridView grid = Grid(config);
             grid.CurrentCell = grid.Rows[row].Cells["KillSwitch"];
@@ -108,7 +108,7 @@ namespace VPNKS.Tests
         [Fact]
         public void SettingsAreSavedAndShownAgain()
         {
-            Process.Start("../../../../../stubs/vpn", "up").WaitForExit();
+            Ui.Vpn("up");
             WithConfig(config =>
             {
                 ComboBox adapters = Ui.Find<ComboBox>(config, "comboAdapterBox");

@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -15,6 +17,9 @@ namespace VPNKS.Tests
 
         protected Session()
         {
+            Environment.SetEnvironmentVariable("PATH", Ui.Stubs + ":" + Environment.GetEnvironmentVariable("PATH")); // netsh
+            Environment.SetEnvironmentVariable("NETSH_RULES", Ui.Rules);
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Ui.Stubs + "/asound.conf");
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\VPNKS", false);
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VPNKS", "programs.json"));
             settings = new Regedit();
@@ -36,6 +41,8 @@ namespace VPNKS.Tests
                 form.FirstInstance = false;
                 form.Close();
             }
+            foreach (Process program in Process.GetProcessesByName("game").Concat(Process.GetProcessesByName("other")))
+                program.Kill();
         }
 
         protected void WithConfig(Action<Config> use) // opens Config from the main window's menu

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Net.Http;
@@ -13,6 +14,14 @@ namespace VPNKS.Tests
     // Drives VPNKS' forms as a user would: modal dialogs are answered from a timer of the test's own message loop.
     static class Ui
     {
+        public static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
+        public static readonly string Rules = Path.Combine(Path.GetTempPath(), "vpnks-tests-rules"); // the netsh stand-in's firewall
+
+        public static void Vpn(string state) // the VPN client stand-in brings the tap adapter up or down
+        {
+            System.Diagnostics.Process.Start(Path.Combine(Stubs, "vpn"), state).WaitForExit();
+        }
+
         static readonly List<Timer> timers = new List<Timer>();
 
         public static void Reset() // no dialog is answered past here
@@ -21,7 +30,7 @@ namespace VPNKS.Tests
             timers.Clear();
         }
 
-        public static void Raise(Control control, string onEvent, EventArgs e) // an event of the user's, such as OnScroll
+        public static void Raise(Control control, string onEvent, object e) // an event of the user's, such as OnScroll
         {
             control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
