@@ -41,6 +41,8 @@ namespace VPNKS
 
         private string macAddress;
 
+        private string updateServer;
+
 
 
         System.Threading.Timer timer;
@@ -62,6 +64,8 @@ namespace VPNKS
             this.isRunningUpdate = false;
 
             this.macAddress = MACAddress.Get;
+
+            this.updateServer = System.Configuration.ConfigurationManager.AppSettings["UpdateServer"];
 
             RegEditor.MacAddress = Crypt.EncryptString(macAddress);
 
@@ -85,11 +89,11 @@ namespace VPNKS
 
                 string roamingFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
-                downloadFolder = roamingFolder + @"\VPNKS";
+                downloadFolder = System.IO.Path.Combine(roamingFolder, "VPNKS");
 
 
 
-                Uri url = new Uri("https://updates.example/update/running.php?run=true&id=" + WebUtility.UrlEncode(Crypt.EncryptString(macAddress)));
+                Uri url = new Uri(updateServer + "/update/running.php?run=true&id=" + WebUtility.UrlEncode(Crypt.EncryptString(macAddress)));
 
 
 
@@ -113,11 +117,11 @@ namespace VPNKS
 
                 string roamingFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
-                downloadFolder = roamingFolder + @"\VPNKS";
+                downloadFolder = System.IO.Path.Combine(roamingFolder, "VPNKS");
 
 
 
-                Uri url = new Uri("https://updates.example/update/running.php");
+                Uri url = new Uri(updateServer + "/update/running.php");
 
                 client.DownloadStringCompleted += new DownloadStringCompletedEventHandler(DownloadManualStringCallback);
 
@@ -257,7 +261,7 @@ namespace VPNKS
 
                 ParentForm.WindowState = FormWindowState.Minimized;
 
-                System.Diagnostics.Process.Start("https://updates.example/congratulations");
+                System.Diagnostics.Process.Start(updateServer + "/congratulations");
 
             }
 
@@ -317,7 +321,7 @@ namespace VPNKS
 
             {
 
-                Uri url = new Uri("https://updates.example/file/download.php?update=auto");
+                Uri url = new Uri(updateServer + "/file/download.php?update=auto");
 
 
 
@@ -327,7 +331,9 @@ namespace VPNKS
 
                     client.DownloadFileCompleted += new AsyncCompletedEventHandler(Install);
 
-                    client.DownloadFileAsync(url, downloadFolder + @"\update.exe");
+                    System.IO.Directory.CreateDirectory(downloadFolder);
+
+                    client.DownloadFileAsync(url, System.IO.Path.Combine(downloadFolder, "update.exe"));
 
                 }
 
@@ -395,7 +401,7 @@ namespace VPNKS
 
             {
 
-                System.Diagnostics.Process.Start("https://updates.example");
+                System.Diagnostics.Process.Start(updateServer);
 
             }
 
@@ -417,7 +423,7 @@ namespace VPNKS
 
         {
 
-            System.Diagnostics.Process.Start(downloadFolder + @"\update.exe");
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(downloadFolder, "update.exe"));
 
         }
 

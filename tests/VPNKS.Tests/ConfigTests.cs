@@ -19,7 +19,7 @@ namespace VPNKS.Tests
             return path;
         }
 
-        static string CommandLine(Process process) // under Mono VPNKS runs as mono-sgen VPNKS.exe
+        public static string CommandLine(Process process) // under Mono VPNKS runs as mono-sgen VPNKS.exe
         {
             try { return File.ReadAllText("/proc/" + process.Id + "/cmdline"); } catch { return ""; }
         }

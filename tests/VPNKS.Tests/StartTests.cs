@@ -14,15 +14,25 @@ namespace VPNKS.Tests
     {
         protected readonly Regedit settings;
         protected Form1 form;
+        static Stubs.UpdateServer updateServer;
+
+        // the update server stand-in (App.config points VPNKS at it) answers this version; 0 stops it
+        protected static void Serve(float version)
+        {
+            updateServer?.Stop();
+            updateServer = version == 0 ? null : new Stubs.UpdateServer("http://127.0.0.1:60070/", version, typeof(Form1).Assembly.Location);
+        }
 
         protected Session()
         {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext()); // as Application.Run has it
             Environment.SetEnvironmentVariable("PATH", Ui.Stubs + ":" + Environment.GetEnvironmentVariable("PATH")); // netsh
             Environment.SetEnvironmentVariable("NETSH_RULES", Ui.Rules);
             Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Ui.Stubs + "/asound.conf");
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\VPNKS", false);
             File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VPNKS", "programs.json"));
             settings = new Regedit();
+            Serve(1.0f); // the version VPNKS has: no offer
         }
 
         protected Form1 Start(params string[] args)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Net.Http;
+using System.Net;
 using System.Windows.Forms;
 using Xunit;
 
@@ -56,18 +56,19 @@ namespace VPNKS.Tests
             timer.Start();
         }
 
-        // answers the next MyMessageBox with the button named (none: closes it), and keeps its title for the test
+        // answers the next MyMessageBox that has the button named (none: closes the next one), and keeps its title for the test
         public static Func<string> Answer(string button)
         {
             string title = null;
             WhenShown<MyMessageBox>(box =>
             {
                 title = Find<Label>(box, "labelTitle").Text;
-                if (button == null)
+                Button choice = box.Controls.OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == button);
+                if (choice == null)
                     box.Close();
                 else
-                    (Find<Button>(box, "buttonYes").Text == button ? Find<Button>(box, "buttonYes") : Find<Button>(box, "buttonNo")).PerformClick();
-            });
+                    choice.PerformClick();
+            }, box => button == null || box.Controls.OfType<Button>().Any(b => b.Visible && b.Text == button));
             return () => title;
         }
 
@@ -93,9 +94,9 @@ namespace VPNKS.Tests
 
         public static string WebControl()
         {
-            using (HttpClient client = new HttpClient())
+            using (WebClient client = new WebClient())
             {
-                return client.GetStringAsync("http://127.0.0.1:60068/").Result;
+                return client.DownloadString("http://127.0.0.1:60068/");
             }
         }
     }
