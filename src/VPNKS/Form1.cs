@@ -13,6 +13,7 @@ namespace VPNKS
         Update update;
         bool startMinimized;
         bool? vpnUp; // the chosen adapter's state at the last look
+        bool closeAfterConfig; // Config restarts VPNKS
 
         const int WM_HOTKEY = 0x0312;
 
@@ -119,6 +120,8 @@ namespace VPNKS
             {
                 config.ShowDialog(this);
             }
+            if (closeAfterConfig)
+                Close();
         }
 
         private void readMeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -133,6 +136,11 @@ namespace VPNKS
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.ApplicationExitCall && IsConfigEdited && !closeAfterConfig)
+            {
+                e.Cancel = closeAfterConfig = true; // Mono loses the quit of an exit from inside a dialog: close once Config is gone
+                return;
+            }
             if (FirstInstance && !IsConfigEdited && MyMessageBox.Show("Exit", "Exit VPNKS?", "Your programs will no longer be protected when your VPN goes down.", "Exit", "Cancel", true) != DialogResult.Yes)
                 e.Cancel = true;
         }

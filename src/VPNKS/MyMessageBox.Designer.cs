@@ -34,11 +34,10 @@ namespace VPNKS
             // 
             // labelMessage
             // 
-            this.labelMessage.AutoSize = true;
             this.labelMessage.ForeColor = System.Drawing.SystemColors.ButtonFace;
             this.labelMessage.Location = new System.Drawing.Point(12, 40);
-            this.labelMessage.MaximumSize = new System.Drawing.Size(330, 0);
             this.labelMessage.Name = "labelMessage";
+            this.labelMessage.Size = new System.Drawing.Size(326, 82);
             this.labelMessage.TabIndex = 1;
             // 
             // buttonYes
@@ -68,7 +67,6 @@ namespace VPNKS
             this.AcceptButton = this.buttonYes;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.BackColor = System.Drawing.Color.FromArgb(28, 36, 47);
             this.ClientSize = new System.Drawing.Size(350, 163);
             this.Controls.Add(this.labelTitle);
