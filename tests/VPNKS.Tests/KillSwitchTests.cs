@@ -20,9 +20,8 @@ namespace VPNKS.Tests
             File.Delete(AlertFile);
             settings.NetAdapterId = "vpntap0";
             settings.BrowserControl = true;
-            string list = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VPNKS", "programs.json");
-            Directory.CreateDirectory(Path.GetDirectoryName(list));
-            File.WriteAllText(list, new JavaScriptSerializer().Serialize(new List<ProgramData> {
+            Directory.CreateDirectory(Path.GetDirectoryName(ProgramList));
+            File.WriteAllText(ProgramList, new JavaScriptSerializer().Serialize(new List<ProgramData> {
                 new ProgramData { ExePath = game, KillSwitch = 0, Autostart = "True" },
                 new ProgramData { ExePath = other, KillSwitch = 1, Autostart = "-" } }));
             Ui.Vpn("up");

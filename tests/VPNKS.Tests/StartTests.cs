@@ -15,6 +15,7 @@ namespace VPNKS.Tests
         protected readonly Regedit settings;
         protected Form1 form;
         static Stubs.UpdateServer updateServer;
+        protected static readonly string ProgramList = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VPNKS", "programs.json");
 
         // the update server stand-in (App.config points VPNKS at it) answers this version; 0 stops it
         protected static void Serve(float version)
@@ -30,7 +31,7 @@ namespace VPNKS.Tests
             Environment.SetEnvironmentVariable("NETSH_RULES", Ui.Rules);
             Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Ui.Stubs + "/asound.conf");
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\VPNKS", false);
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VPNKS", "programs.json"));
+            File.Delete(ProgramList);
             settings = new Regedit();
             Serve(1.0f); // the version VPNKS has: no offer
         }
