@@ -142,7 +142,7 @@ namespace VPNKS
 
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            if (dataGridView1.CurrentCell.ColumnIndex == 3)
+            if (dataGridView1.CurrentCell.ColumnIndex == dataGridView1.Columns["KillSwitch"].Index)
                 if (e.Control is ComboBox comboCell)
                 {
                     comboCell.SelectedIndexChanged -= new EventHandler(ComboBox_SelectedIndexChanged);
