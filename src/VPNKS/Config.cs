@@ -11,7 +11,7 @@ namespace VPNKS
 {
     public partial class Config : Form
     {
-        const int BlockConnection = 1; // index of "Connection Block" in the kill switch column
+        internal const int BlockConnection = 1; // index of "Connection Block" in the kill switch column
 
         bool ProgramListEdited;
         Protection ProtectedPrograms;

@@ -40,7 +40,7 @@ namespace VPNKS
         {
             foreach (ProgramData program in protectedPrograms.ProgramData)
             {
-                if (program.KillSwitch != 1) // all but Connection Block end the program
+                if (program.KillSwitch != Config.BlockConnection) // all but Connection Block end the program
                     Terminate(program);
             }
         }

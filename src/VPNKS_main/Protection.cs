@@ -49,7 +49,7 @@ namespace VPNKS
         {
             foreach (ProgramData program in ProgramData)
             {
-                if (program.KillSwitch != 1 && ProcessMonitor.Terminate(program) && program.Autostart == "True" && !terminated.Contains(program))
+                if (program.KillSwitch != Config.BlockConnection && ProcessMonitor.Terminate(program) && program.Autostart == "True" && !terminated.Contains(program))
                     terminated.Add(program);
                 string rule = "VPNKS " + program.ExePath;
                 if (program.KillSwitch != 0 && !blocked.Contains(rule))
