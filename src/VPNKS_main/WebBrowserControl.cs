@@ -117,8 +117,6 @@ namespace VPNKS
 
 
 
-            HttpListenerRequest request = context.Request;
-
             string responseString = vpnStatus.ToString();
 
 
