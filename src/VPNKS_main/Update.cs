@@ -87,9 +87,9 @@ namespace VPNKS
 
             {
 
-                string roamingFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                string localAppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
-                downloadFolder = System.IO.Path.Combine(roamingFolder, "VPNKS");
+                downloadFolder = System.IO.Path.Combine(localAppDataFolder, "VPNKS");
 
 
 
@@ -115,9 +115,9 @@ namespace VPNKS
 
             {
 
-                string roamingFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                string localAppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
-                downloadFolder = System.IO.Path.Combine(roamingFolder, "VPNKS");
+                downloadFolder = System.IO.Path.Combine(localAppDataFolder, "VPNKS");
 
 
 
